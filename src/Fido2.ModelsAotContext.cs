@@ -36,7 +36,7 @@ namespace Fido2NetLib.Serialization
                 // without reflection. ExpandConverter resolves it into the concrete converter
                 // bound to these options.
                 JsonConverter converter = ExpandConverter(typeof(CredentialProtectionPolicy),
-                    new JsonStringEnumConverter<CredentialProtectionPolicy>(), options, isNonNullableReferenceType: true);
+                    new JsonStringEnumConverter<CredentialProtectionPolicy>(), options, true);
                 jsonTypeInfo = JsonMetadataServices.CreateValueInfo<CredentialProtectionPolicy>(options, converter);
             }
 
@@ -86,7 +86,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<LargeBlobSupport>(options, out JsonTypeInfo<LargeBlobSupport> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(LargeBlobSupport),
-                    new JsonStringEnumConverter<LargeBlobSupport>(), options, isNonNullableReferenceType: true);
+                    new JsonStringEnumConverter<LargeBlobSupport>(), options, true);
                 jsonTypeInfo = JsonMetadataServices.CreateValueInfo<LargeBlobSupport>(options, converter);
             }
 
@@ -182,7 +182,7 @@ namespace Fido2NetLib.Serialization
                 IsVirtual = false,
                 DeclaringType = typeof(PublicKeyCredentialDescriptor),
                 Converter = (JsonConverter<byte[]>)ExpandConverter(typeof(byte[]),
-                    new Base64UrlConverter(), options, isNonNullableReferenceType: true),
+                    new Base64UrlConverter(), options, true),
                 Getter = static obj => ((PublicKeyCredentialDescriptor)obj).Id,
                 Setter = null,
                 IgnoreCondition = null,
@@ -277,7 +277,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<PublicKeyCredentialHint>(options, out JsonTypeInfo<PublicKeyCredentialHint> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(PublicKeyCredentialHint),
-                    new JsonStringEnumConverter<PublicKeyCredentialHint>(), options, isNonNullableReferenceType: true);
+                    new JsonStringEnumConverter<PublicKeyCredentialHint>(), options, true);
                 jsonTypeInfo = JsonMetadataServices.CreateValueInfo<PublicKeyCredentialHint>(options, converter);
             }
 
@@ -298,7 +298,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<PublicKeyCredentialType>(options, out JsonTypeInfo<PublicKeyCredentialType> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(PublicKeyCredentialType),
-                    new JsonStringEnumConverter<PublicKeyCredentialType>(), options, isNonNullableReferenceType: true);
+                    new JsonStringEnumConverter<PublicKeyCredentialType>(), options, true);
                 jsonTypeInfo = JsonMetadataServices.CreateValueInfo<PublicKeyCredentialType>(options, converter);
             }
 
@@ -343,7 +343,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<ResidentKeyRequirement>(options, out JsonTypeInfo<ResidentKeyRequirement> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(ResidentKeyRequirement),
-                    new JsonStringEnumConverter<ResidentKeyRequirement>(), options, isNonNullableReferenceType: true);
+                    new JsonStringEnumConverter<ResidentKeyRequirement>(), options, true);
                 jsonTypeInfo = JsonMetadataServices.CreateValueInfo<ResidentKeyRequirement>(options, converter);
             }
 
@@ -364,7 +364,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<UserVerificationRequirement>(options, out JsonTypeInfo<UserVerificationRequirement> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(UserVerificationRequirement),
-                    new JsonStringEnumConverter<UserVerificationRequirement>(), options, isNonNullableReferenceType: true);
+                    new JsonStringEnumConverter<UserVerificationRequirement>(), options, true);
                 jsonTypeInfo = JsonMetadataServices.CreateValueInfo<UserVerificationRequirement>(options, converter);
             }
 

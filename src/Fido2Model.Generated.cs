@@ -373,5 +373,57 @@ namespace Fido2NetLib.Serialization
             properties[8] = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreatePropertyInfo<bool?>(options, info8);
             return properties;
         }
+        /// <summary>
+        /// Fast-path writer for the extension inputs. It writes the keys of
+        /// AuthenticationExtensionsClientInputsPropInit in its order and leaves out each member that
+        /// is null, as WhenWritingNull does there. AppID (always ignored) and UserVerificationMethod
+        /// (no getter) are never written.
+        /// </summary>
+        private void AuthenticationExtensionsClientInputsSerializeHandler(global::System.Text.Json.Utf8JsonWriter writer, global::Fido2NetLib.Objects.AuthenticationExtensionsClientInputs value)
+        {
+            if (value is null)
+            {
+                writer.WriteNullValue();
+                return;
+            }
+
+            writer.WriteStartObject();
+            if (value.Example != null)
+            {
+                writer.WritePropertyName(PropName_example_extension_bool);
+                JsonSerializer.Serialize(writer, value.Example, NullableBoolean);
+            }
+            if (value.Extensions != null)
+            {
+                writer.WritePropertyName(PropName_exts);
+                JsonSerializer.Serialize(writer, value.Extensions, NullableBoolean);
+            }
+            if (value.CredProps != null)
+            {
+                writer.WritePropertyName(PropName_credProps);
+                JsonSerializer.Serialize(writer, value.CredProps, NullableBoolean);
+            }
+            if (value.PRF != null)
+            {
+                writer.WritePropertyName(PropName_prf);
+                JsonSerializer.Serialize(writer, value.PRF, AuthenticationExtensionsPRFInputs);
+            }
+            if (value.LargeBlob != null)
+            {
+                writer.WritePropertyName(PropName_largeBlob);
+                JsonSerializer.Serialize(writer, value.LargeBlob, AuthenticationExtensionsLargeBlobInputs);
+            }
+            if (value.CredentialProtectionPolicy != null)
+            {
+                writer.WritePropertyName(PropName_credentialProtectionPolicy);
+                JsonSerializer.Serialize(writer, value.CredentialProtectionPolicy, NullableCredentialProtectionPolicy);
+            }
+            if (value.EnforceCredentialProtectionPolicy != null)
+            {
+                writer.WritePropertyName(PropName_enforceCredentialProtectionPolicy);
+                JsonSerializer.Serialize(writer, value.EnforceCredentialProtectionPolicy, NullableBoolean);
+            }
+            writer.WriteEndObject();
+        }
     }
 }

@@ -438,5 +438,118 @@ namespace Fido2NetLib.Serialization
             jsonTypeInfo.OriginatingResolver = this;
             return jsonTypeInfo;
         }
+
+        public JsonTypeInfo<StatusReport> StatusReport
+        {
+            get => _StatusReport ??= (JsonTypeInfo<StatusReport>)Options.GetTypeInfo(typeof(StatusReport));
+        }
+
+        private JsonTypeInfo<StatusReport> Create_StatusReport(JsonSerializerOptions options)
+        {
+            if (!TryGetTypeInfoForRuntimeCustomConverter<StatusReport>(options, out JsonTypeInfo<StatusReport> jsonTypeInfo))
+            {
+                var objectInfo = new JsonObjectInfoValues<StatusReport>
+                {
+                    ObjectCreator = () => new StatusReport(),
+                    ObjectWithParameterizedConstructorCreator = null,
+                    PropertyMetadataInitializer = _ => StatusReportPropInit(options),
+                    ConstructorParameterMetadataInitializer = null,
+                    ConstructorAttributeProviderFactory = static () => typeof(StatusReport).GetConstructor(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, binder: null, Type.EmptyTypes, modifiers: null),
+                    SerializeHandler = StatusReportSerializeHandler,
+                };
+
+                jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<StatusReport>(options, objectInfo);
+                jsonTypeInfo.NumberHandling = null;
+            }
+
+            jsonTypeInfo.OriginatingResolver = this;
+            return jsonTypeInfo;
+        }
+
+        private static JsonPropertyInfo[] UafVersionPropInit(JsonSerializerOptions options)
+        {
+            var properties = new JsonPropertyInfo[2];
+
+            var info0 = new JsonPropertyInfoValues<ushort>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(UafVersion),
+                Converter = null,
+                Getter = static obj => ((UafVersion)obj).Major,
+                Setter = null,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Major",
+                JsonPropertyName = "major",
+                AttributeProviderFactory = static () => typeof(UafVersion).GetProperty("Major", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(ushort), Type.EmptyTypes, null),
+            };
+
+            properties[0] = JsonMetadataServices.CreatePropertyInfo<ushort>(options, info0);
+
+            var info1 = new JsonPropertyInfoValues<ushort>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(UafVersion),
+                Converter = null,
+                Getter = static obj => ((UafVersion)obj).Minor,
+                Setter = null,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Minor",
+                JsonPropertyName = "minor",
+                AttributeProviderFactory = static () => typeof(UafVersion).GetProperty("Minor", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(ushort), Type.EmptyTypes, null),
+            };
+
+            properties[1] = JsonMetadataServices.CreatePropertyInfo<ushort>(options, info1);
+
+            return properties;
+        }
+
+        private void UafVersionSerializeHandler(Utf8JsonWriter writer, UafVersion? value)
+        {
+            if (value is null)
+            {
+                writer.WriteNullValue();
+                return;
+            }
+
+            writer.WriteStartObject();
+
+            writer.WriteNumber(PropName_major, value.Major);
+            writer.WriteNumber(PropName_minor, value.Minor);
+
+            writer.WriteEndObject();
+        }
+
+        private static JsonParameterInfoValues[] UafVersionCtorParamInit() => new JsonParameterInfoValues[]
+        {
+            new()
+            {
+                Name = "major",
+                ParameterType = typeof(ushort),
+                Position = 0,
+                HasDefaultValue = false,
+                DefaultValue = null,
+                IsNullable = false,
+            },
+
+            new()
+            {
+                Name = "minor",
+                ParameterType = typeof(ushort),
+                Position = 1,
+                HasDefaultValue = false,
+                DefaultValue = null,
+                IsNullable = false,
+            },
+        };
     }
 }

@@ -12,6 +12,29 @@ namespace Fido2NetLib.Serialization;
 
 public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTypeInfoResolver
 {
+    public JsonTypeInfo<int[]> Int32Array
+    {
+        get => _Int32Array ??= (JsonTypeInfo<int[]>)Options.GetTypeInfo(typeof(int[]));
+    }
+
+    private JsonTypeInfo<int[]> Create_Int32Array(JsonSerializerOptions options)
+    {
+        if (!TryGetTypeInfoForRuntimeCustomConverter<int[]>(options, out JsonTypeInfo<int[]> jsonTypeInfo))
+        {
+            var info = new JsonCollectionInfoValues<int[]>
+            {
+                ObjectCreator = null,
+                SerializeHandler = Int32ArraySerializeHandler
+            };
+
+            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<int>(options, info);
+            jsonTypeInfo.NumberHandling = null;
+        }
+
+        jsonTypeInfo.OriginatingResolver = this;
+        return jsonTypeInfo;
+    }
+
     /// <summary>
     /// A null array writes null and an empty array writes []. Elements are written as JSON numbers
     /// in index order, for example { 1, -2 } gives [1,-2].

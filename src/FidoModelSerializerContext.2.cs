@@ -12,7 +12,6 @@ namespace Fido2NetLib.Serialization
     using System.Runtime.CompilerServices;
     using System.Text.Json;
     using System.Text.Json.Serialization;
-    using System.Text.Json.Serialization.Converters;
     using System.Text.Json.Serialization.Metadata;
     using Fido2NetLib;
     using Fido2NetLib.Objects;
@@ -417,7 +416,7 @@ namespace Fido2NetLib.Serialization
                 var objectInfo = new JsonObjectInfoValues<BiometricStatusReport>
                 {
                     ObjectCreator = null,
-                    ObjectWithParameterizedConstructorCreator = static args => new global::Fido2NetLib.Objects.BiometricStatusReport 
+                    ObjectWithParameterizedConstructorCreator = static args => new global::Fido2NetLib.BiometricStatusReport 
                     { 
                         // The args slots follow the order declared by
                         // BiometricStatusReportCtorParamInit: slot 0 is CertLevel and slot 1 is
@@ -430,7 +429,7 @@ namespace Fido2NetLib.Serialization
                     },
                     PropertyMetadataInitializer = _ => BiometricStatusReportPropInit(options),
                     ConstructorParameterMetadataInitializer = BiometricStatusReportCtorParamInit,
-                    ConstructorAttributeProviderFactory = static () => typeof(global::Fido2NetLib.Objects.BiometricStatusReport).GetConstructor(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                    ConstructorAttributeProviderFactory = static () => typeof(global::Fido2NetLib.BiometricStatusReport).GetConstructor(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, global::System.Array.Empty<global::System.Type>(), modifiers: null),
                     SerializeHandler = BiometricStatusReportSerializeHandler
                 };
 

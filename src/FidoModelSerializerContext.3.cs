@@ -14,6 +14,7 @@ namespace Fido2NetLib.Serialization
     using global::System.Text.Json;
     using global::System.Text.Json.Serialization;
     using global::System.Text.Json.Serialization.Metadata;
+    using global::Fido2NetLib.Objects;
 
     public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTypeInfoResolver
     {
@@ -479,5 +480,289 @@ namespace Fido2NetLib.Serialization
             jsonTypeInfo.OriginatingResolver = this;
             return jsonTypeInfo;
         }
+
+        private static JsonPropertyInfo[] CredentialCreateOptionsPropInit(JsonSerializerOptions options)
+        {
+            var properties = new JsonPropertyInfo[11];
+
+            var info0 = new JsonPropertyInfoValues<PublicKeyCredentialRpEntity>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).Rp,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).Rp = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Rp",
+                JsonPropertyName = "rp",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("Rp", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(PublicKeyCredentialRpEntity), Array.Empty<Type>(), null),
+            };
+
+            properties[0] = JsonMetadataServices.CreatePropertyInfo<PublicKeyCredentialRpEntity>(options, info0);
+            properties[0].IsRequired = true;
+            properties[0].IsGetNullable = false;
+            properties[0].IsSetNullable = false;
+
+            var info1 = new JsonPropertyInfoValues<Fido2User>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).User,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).User = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "User",
+                JsonPropertyName = "user",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("User", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(Fido2User), Array.Empty<Type>(), null),
+            };
+
+            properties[1] = JsonMetadataServices.CreatePropertyInfo<Fido2User>(options, info1);
+            properties[1].IsRequired = true;
+            properties[1].IsGetNullable = false;
+            properties[1].IsSetNullable = false;
+
+            var info2 = new JsonPropertyInfoValues<byte[]>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = (JsonConverter<byte[]>)ExpandConverter(typeof(byte[]), new Base64UrlConverter(), options),
+                Getter = static obj => ((CredentialCreateOptions)obj).Challenge,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).Challenge = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Challenge",
+                JsonPropertyName = "challenge",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("Challenge", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(byte[]), Array.Empty<Type>(), null),
+            };
+
+            properties[2] = JsonMetadataServices.CreatePropertyInfo<byte[]>(options, info2);
+            properties[2].IsRequired = true;
+            properties[2].IsGetNullable = false;
+            properties[2].IsSetNullable = false;
+
+            var info3 = new JsonPropertyInfoValues<IReadOnlyList<PubKeyCredParam>>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).PubKeyCredParams,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).PubKeyCredParams = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "PubKeyCredParams",
+                JsonPropertyName = "pubKeyCredParams",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("PubKeyCredParams", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(IReadOnlyList<PubKeyCredParam>), Array.Empty<Type>(), null),
+            };
+
+            properties[3] = JsonMetadataServices.CreatePropertyInfo<IReadOnlyList<PubKeyCredParam>>(options, info3);
+            properties[3].IsRequired = true;
+            properties[3].IsGetNullable = false;
+            properties[3].IsSetNullable = false;
+
+            var info4 = new JsonPropertyInfoValues<ulong>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).Timeout,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).Timeout = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Timeout",
+                JsonPropertyName = "timeout",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("Timeout", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(ulong), Array.Empty<Type>(), null),
+            };
+
+            properties[4] = JsonMetadataServices.CreatePropertyInfo<ulong>(options, info4);
+
+            var info5 = new JsonPropertyInfoValues<IReadOnlyList<PublicKeyCredentialDescriptor>>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).ExcludeCredentials,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).ExcludeCredentials = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "ExcludeCredentials",
+                JsonPropertyName = "excludeCredentials",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("ExcludeCredentials", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(IReadOnlyList<PublicKeyCredentialDescriptor>), Array.Empty<Type>(), null),
+            };
+
+            properties[5] = JsonMetadataServices.CreatePropertyInfo<IReadOnlyList<PublicKeyCredentialDescriptor>>(options, info5);
+            properties[5].IsGetNullable = false;
+            properties[5].IsSetNullable = false;
+
+            var info6 = new JsonPropertyInfoValues<AuthenticatorSelection>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).AuthenticatorSelection,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).AuthenticatorSelection = value!,
+                IgnoreCondition = JsonIgnoreCondition.WhenWritingNull,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "AuthenticatorSelection",
+                JsonPropertyName = "authenticatorSelection",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("AuthenticatorSelection", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(AuthenticatorSelection), Array.Empty<Type>(), null),
+            };
+
+            properties[6] = JsonMetadataServices.CreatePropertyInfo<AuthenticatorSelection>(options, info6);
+
+            var info7 = new JsonPropertyInfoValues<IReadOnlyList<PublicKeyCredentialHint>>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).Hints,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).Hints = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Hints",
+                JsonPropertyName = "hints",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("Hints", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(IReadOnlyList<PublicKeyCredentialHint>), Array.Empty<Type>(), null),
+            };
+
+            properties[7] = JsonMetadataServices.CreatePropertyInfo<IReadOnlyList<PublicKeyCredentialHint>>(options, info7);
+            properties[7].IsGetNullable = false;
+            properties[7].IsSetNullable = false;
+
+            var info8 = new JsonPropertyInfoValues<AttestationConveyancePreference>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).Attestation,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).Attestation = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Attestation",
+                JsonPropertyName = "attestation",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("Attestation", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(AttestationConveyancePreference), Array.Empty<Type>(), null),
+            };
+
+            properties[8] = JsonMetadataServices.CreatePropertyInfo<AttestationConveyancePreference>(options, info8);
+
+            var info9 = new JsonPropertyInfoValues<IReadOnlyList<AttestationStatementFormatIdentifier>>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).AttestationFormats,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).AttestationFormats = value!,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "AttestationFormats",
+                JsonPropertyName = "attestationFormats",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("AttestationFormats", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(IReadOnlyList<AttestationStatementFormatIdentifier>), Array.Empty<Type>(), null),
+            };
+
+            properties[9] = JsonMetadataServices.CreatePropertyInfo<IReadOnlyList<AttestationStatementFormatIdentifier>>(options, info9);
+            properties[9].IsGetNullable = false;
+            properties[9].IsSetNullable = false;
+
+            var info10 = new JsonPropertyInfoValues<AuthenticationExtensionsClientInputs>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(CredentialCreateOptions),
+                Converter = null,
+                Getter = static obj => ((CredentialCreateOptions)obj).Extensions,
+                Setter = static (obj, value) => ((CredentialCreateOptions)obj).Extensions = value!,
+                IgnoreCondition = JsonIgnoreCondition.WhenWritingNull,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "Extensions",
+                JsonPropertyName = "extensions",
+                AttributeProviderFactory = static () => typeof(CredentialCreateOptions).GetProperty("Extensions", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(AuthenticationExtensionsClientInputs), Array.Empty<Type>(), null),
+            };
+
+            properties[10] = JsonMetadataServices.CreatePropertyInfo<AuthenticationExtensionsClientInputs>(options, info10);
+
+            return properties;
+        }
+
+        private static JsonParameterInfoValues[] CredentialCreateOptionsCtorParamInit() => new JsonParameterInfoValues[]
+        {
+            new()
+            {
+                Name = "Rp",
+                ParameterType = typeof(PublicKeyCredentialRpEntity),
+                Position = 0,
+                IsNullable = false,
+                IsMemberInitializer = true,
+            },
+
+            new()
+            {
+                Name = "User",
+                ParameterType = typeof(Fido2User),
+                Position = 1,
+                IsNullable = false,
+                IsMemberInitializer = true,
+            },
+
+            new()
+            {
+                Name = "Challenge",
+                ParameterType = typeof(byte[]),
+                Position = 2,
+                IsNullable = false,
+                IsMemberInitializer = true,
+            },
+
+            new()
+            {
+                Name = "PubKeyCredParams",
+                ParameterType = typeof(IReadOnlyList<PubKeyCredParam>),
+                Position = 3,
+                IsNullable = false,
+                IsMemberInitializer = true,
+            },
+        };
     }
 }

@@ -381,5 +381,32 @@ namespace Fido2NetLib.Serialization
             jsonTypeInfo.OriginatingResolver = this;
             return jsonTypeInfo;
         }
+
+        public JsonTypeInfo<DisplayPNGCharacteristicsDescriptor> DisplayPNGCharacteristicsDescriptor
+        {
+            get => _DisplayPNGCharacteristicsDescriptor ??= (JsonTypeInfo<DisplayPNGCharacteristicsDescriptor>)Options.GetTypeInfo(typeof(DisplayPNGCharacteristicsDescriptor));
+        }
+
+        private JsonTypeInfo<DisplayPNGCharacteristicsDescriptor> Create_DisplayPNGCharacteristicsDescriptor(JsonSerializerOptions options)
+        {
+            if (!TryGetTypeInfoForRuntimeCustomConverter<DisplayPNGCharacteristicsDescriptor>(options, out JsonTypeInfo<DisplayPNGCharacteristicsDescriptor> jsonTypeInfo))
+            {
+                var objectInfo = new JsonObjectInfoValues<DisplayPNGCharacteristicsDescriptor>
+                {
+                    ObjectCreator = null,
+                    ObjectWithParameterizedConstructorCreator = static args => new DisplayPNGCharacteristicsDescriptor(){ Width = (ulong)args[0], Height = (ulong)args[1], BitDepth = (byte)args[2], ColorType = (byte)args[3], Compression = (byte)args[4], Filter = (byte)args[5], Interlace = (byte)args[6] },
+                    PropertyMetadataInitializer = _ => DisplayPNGCharacteristicsDescriptorPropInit(options),
+                    ConstructorParameterMetadataInitializer = DisplayPNGCharacteristicsDescriptorCtorParamInit,
+                    ConstructorAttributeProviderFactory = static () => typeof(DisplayPNGCharacteristicsDescriptor).GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, binder: null, Array.Empty<Type>(), modifiers: null),
+                    SerializeHandler = DisplayPNGCharacteristicsDescriptorSerializeHandler,
+                };
+
+                jsonTypeInfo = JsonMetadataServices.CreateObjectInfo<DisplayPNGCharacteristicsDescriptor>(options, objectInfo);
+                jsonTypeInfo.NumberHandling = null;
+            }
+
+            jsonTypeInfo.OriginatingResolver = this;
+            return jsonTypeInfo;
+        }
     }
 }

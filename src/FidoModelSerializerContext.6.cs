@@ -372,4 +372,67 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
         jsonTypeInfo.OriginatingResolver = this;
         return jsonTypeInfo;
     }
+
+    private static JsonPropertyInfo[] Fido2UserPropInit(JsonSerializerOptions options) {
+        var properties = new JsonPropertyInfo[3];
+
+        var info0 = new JsonPropertyInfoValues<string> {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(Fido2User),
+            Converter = null,
+            Getter = static obj => ((Fido2User)obj).Name,
+            Setter = static (obj, value) => ((Fido2User)obj).Name = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "Name",
+            JsonPropertyName = "name",
+            AttributeProviderFactory = static () => typeof(Fido2User).GetProperty("Name", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(string), [], null),
+        };
+
+        properties[0] = JsonMetadataServices.CreatePropertyInfo<string>(options, info0);
+
+        var info1 = new JsonPropertyInfoValues<byte[]> {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(Fido2User),
+            Converter = (JsonConverter<byte[]>)ExpandConverter(typeof(byte[]), new Base64UrlConverter(), options),
+            Getter = static obj => ((Fido2User)obj).Id,
+            Setter = static (obj, value) => ((Fido2User)obj).Id = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "Id",
+            JsonPropertyName = "id",
+            AttributeProviderFactory = static () => typeof(Fido2User).GetProperty("Id", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(byte[]), [], null),
+        };
+
+        properties[1] = JsonMetadataServices.CreatePropertyInfo<byte[]>(options, info1);
+
+        var info2 = new JsonPropertyInfoValues<string> {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(Fido2User),
+            Converter = null,
+            Getter = static obj => ((Fido2User)obj).DisplayName,
+            Setter = static (obj, value) => ((Fido2User)obj).DisplayName = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "DisplayName",
+            JsonPropertyName = "displayName",
+            AttributeProviderFactory = static () => typeof(Fido2User).GetProperty("DisplayName", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(string), [], null),
+        };
+
+        properties[2] = JsonMetadataServices.CreatePropertyInfo<string>(options, info2);
+
+        return properties;
+    }
 }

@@ -474,5 +474,122 @@ namespace Fido2NetLib.Serialization
             jsonTypeInfo.OriginatingResolver = this;
             return jsonTypeInfo;
         }
+
+        private static JsonPropertyInfo[] RgbPaletteEntryPropInit(JsonSerializerOptions options)
+        {
+            var properties = new JsonPropertyInfo[3];
+
+            var info0 = new JsonPropertyInfoValues<ushort>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(RgbPaletteEntry),
+                Converter = null,
+                Getter = static obj => ((RgbPaletteEntry)obj).R,
+                Setter = null,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "R",
+                JsonPropertyName = "r",
+                AttributeProviderFactory = static () => typeof(RgbPaletteEntry).GetProperty("R", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(ushort), System.Array.Empty<Type>(), null),
+            };
+
+            properties[0] = JsonMetadataServices.CreatePropertyInfo<ushort>(options, info0);
+
+            var info1 = new JsonPropertyInfoValues<ushort>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(RgbPaletteEntry),
+                Converter = null,
+                Getter = static obj => ((RgbPaletteEntry)obj).G,
+                Setter = null,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "G",
+                JsonPropertyName = "g",
+                AttributeProviderFactory = static () => typeof(RgbPaletteEntry).GetProperty("G", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(ushort), System.Array.Empty<Type>(), null),
+            };
+
+            properties[1] = JsonMetadataServices.CreatePropertyInfo<ushort>(options, info1);
+
+            var info2 = new JsonPropertyInfoValues<ushort>
+            {
+                IsProperty = true,
+                IsPublic = true,
+                IsVirtual = false,
+                DeclaringType = typeof(RgbPaletteEntry),
+                Converter = null,
+                Getter = static obj => ((RgbPaletteEntry)obj).B,
+                Setter = null,
+                IgnoreCondition = null,
+                HasJsonInclude = false,
+                IsExtensionData = false,
+                NumberHandling = null,
+                PropertyName = "B",
+                JsonPropertyName = "b",
+                AttributeProviderFactory = static () => typeof(RgbPaletteEntry).GetProperty("B", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(ushort), System.Array.Empty<Type>(), null),
+            };
+
+            properties[2] = JsonMetadataServices.CreatePropertyInfo<ushort>(options, info2);
+
+            return properties;
+        }
+
+        private void RgbPaletteEntrySerializeHandler(Utf8JsonWriter writer, RgbPaletteEntry? value)
+        {
+            if (value is null)
+            {
+                writer.WriteNullValue();
+                return;
+            }
+
+            writer.WriteStartObject();
+
+            writer.WriteNumber(PropName_r, value.R);
+            writer.WriteNumber(PropName_g, value.G);
+            writer.WriteNumber(PropName_b, value.B);
+
+            writer.WriteEndObject();
+        }
+
+        private static JsonParameterInfoValues[] RgbPaletteEntryCtorParamInit() => new JsonParameterInfoValues[]
+        {
+            new()
+            {
+                Name = "r",
+                ParameterType = typeof(ushort),
+                Position = 0,
+                HasDefaultValue = false,
+                DefaultValue = null,
+                IsNullable = false,
+            },
+
+            new()
+            {
+                Name = "g",
+                ParameterType = typeof(ushort),
+                Position = 1,
+                HasDefaultValue = false,
+                DefaultValue = null,
+                IsNullable = false,
+            },
+
+            new()
+            {
+                Name = "b",
+                ParameterType = typeof(ushort),
+                Position = 2,
+                HasDefaultValue = false,
+                DefaultValue = null,
+                IsNullable = false,
+            },
+        };
     }
 }

@@ -410,4 +410,140 @@ public partial class FidoModelSerializerContext : global::System.Text.Json.Seria
     {
         get => _AssertionResponse ?? (_AssertionResponse = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse>)Options.GetTypeInfo(typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)));
     }
+
+    public global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AssertionOptions> AssertionOptions
+    {
+        get => _AssertionOptions ??= (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AssertionOptions>)Options.GetTypeInfo(typeof(global::Fido2NetLib.AssertionOptions));
+    }
+
+    private global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AssertionOptions> Create_AssertionOptions(global::System.Text.Json.JsonSerializerOptions options)
+    {
+        if (!TryGetTypeInfoForRuntimeCustomConverter<global::Fido2NetLib.AssertionOptions>(options, out global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AssertionOptions> jsonTypeInfo))
+        {
+            var objectInfo = new global::System.Text.Json.Serialization.Metadata.JsonObjectInfoValues<global::Fido2NetLib.AssertionOptions>
+            {
+                ObjectCreator = () => new global::Fido2NetLib.AssertionOptions(),
+                ObjectWithParameterizedConstructorCreator = null,
+                PropertyMetadataInitializer = _ => AssertionOptionsPropInit(options),
+                ConstructorParameterMetadataInitializer = null,
+                ConstructorAttributeProviderFactory = static () => typeof(global::Fido2NetLib.AssertionOptions).GetConstructor(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                SerializeHandler = null,
+            };
+
+            jsonTypeInfo = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreateObjectInfo<global::Fido2NetLib.AssertionOptions>(options, objectInfo);
+            jsonTypeInfo.NumberHandling = null;
+        }
+
+        jsonTypeInfo.OriginatingResolver = this;
+        return jsonTypeInfo;
+    }
+
+    private global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse> Create_AssertionResponse(global::System.Text.Json.JsonSerializerOptions options)
+    {
+        if (!TryGetTypeInfoForRuntimeCustomConverter<global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse>(options, out global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse> jsonTypeInfo))
+        {
+            var objectInfo = new global::System.Text.Json.Serialization.Metadata.JsonObjectInfoValues<global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse>
+            {
+                ObjectCreator = () => new global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse(),
+                ObjectWithParameterizedConstructorCreator = null,
+                PropertyMetadataInitializer = _ => AssertionResponsePropInit(options),
+                ConstructorParameterMetadataInitializer = null,
+                ConstructorAttributeProviderFactory = static () => typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse).GetConstructor(global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, binder: null, global::System.Array.Empty<global::System.Type>(), modifiers: null),
+                SerializeHandler = null,
+            };
+
+            jsonTypeInfo = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreateObjectInfo<global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse>(options, objectInfo);
+            jsonTypeInfo.NumberHandling = null;
+        }
+
+        jsonTypeInfo.OriginatingResolver = this;
+        return jsonTypeInfo;
+    }
+
+    private static global::System.Text.Json.Serialization.Metadata.JsonPropertyInfo[] AssertionResponsePropInit(global::System.Text.Json.JsonSerializerOptions options)
+    {
+        var properties = new global::System.Text.Json.Serialization.Metadata.JsonPropertyInfo[4];
+
+        var info0 = new global::System.Text.Json.Serialization.Metadata.JsonPropertyInfoValues<byte[]>
+        {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse),
+            Converter = (global::System.Text.Json.Serialization.JsonConverter<byte[]>)ExpandConverter(typeof(byte[]), new global::Fido2NetLib.Base64UrlConverter(), options),
+            Getter = static obj => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).AuthenticatorData,
+            Setter = static (obj, value) => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).AuthenticatorData = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "AuthenticatorData",
+            JsonPropertyName = "authenticatorData",
+            AttributeProviderFactory = static () => typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse).GetProperty("AuthenticatorData", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, null, typeof(byte[]), global::System.Array.Empty<global::System.Type>(), null),
+        };
+
+        properties[0] = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreatePropertyInfo<byte[]>(options, info0);
+
+        var info1 = new global::System.Text.Json.Serialization.Metadata.JsonPropertyInfoValues<byte[]>
+        {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse),
+            Converter = (global::System.Text.Json.Serialization.JsonConverter<byte[]>)ExpandConverter(typeof(byte[]), new global::Fido2NetLib.Base64UrlConverter(), options),
+            Getter = static obj => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).ClientDataJson,
+            Setter = static (obj, value) => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).ClientDataJson = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "ClientDataJson",
+            JsonPropertyName = "clientDataJSON",
+            AttributeProviderFactory = static () => typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse).GetProperty("ClientDataJson", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, null, typeof(byte[]), global::System.Array.Empty<global::System.Type>(), null),
+        };
+
+        properties[1] = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreatePropertyInfo<byte[]>(options, info1);
+
+        var info2 = new global::System.Text.Json.Serialization.Metadata.JsonPropertyInfoValues<byte[]>
+        {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse),
+            Converter = (global::System.Text.Json.Serialization.JsonConverter<byte[]>)ExpandConverter(typeof(byte[]), new global::Fido2NetLib.Base64UrlConverter(), options),
+            Getter = static obj => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).Signature,
+            Setter = static (obj, value) => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).Signature = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "Signature",
+            JsonPropertyName = "signature",
+            AttributeProviderFactory = static () => typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse).GetProperty("Signature", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, null, typeof(byte[]), global::System.Array.Empty<global::System.Type>(), null),
+        };
+
+        properties[2] = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreatePropertyInfo<byte[]>(options, info2);
+
+        var info3 = new global::System.Text.Json.Serialization.Metadata.JsonPropertyInfoValues<byte[]>
+        {
+            IsProperty = true,
+            IsPublic = true,
+            IsVirtual = false,
+            DeclaringType = typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse),
+            Converter = (global::System.Text.Json.Serialization.JsonConverter<byte[]>)ExpandConverter(typeof(byte[]), new global::Fido2NetLib.Base64UrlConverter(), options),
+            Getter = static obj => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).UserHandle,
+            Setter = static (obj, value) => ((global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse)obj).UserHandle = value!,
+            IgnoreCondition = null,
+            HasJsonInclude = false,
+            IsExtensionData = false,
+            NumberHandling = null,
+            PropertyName = "UserHandle",
+            JsonPropertyName = "userHandle",
+            AttributeProviderFactory = static () => typeof(global::Fido2NetLib.AuthenticatorAssertionRawResponse.AssertionResponse).GetProperty("UserHandle", global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.Instance, null, typeof(byte[]), global::System.Array.Empty<global::System.Type>(), null),
+        };
+
+        properties[3] = global::System.Text.Json.Serialization.Metadata.JsonMetadataServices.CreatePropertyInfo<byte[]>(options, info3);
+
+        return properties;
+    }
 }
