@@ -777,7 +777,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<AuthenticatorAttachment>(options, out JsonTypeInfo<AuthenticatorAttachment> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(AuthenticatorAttachment), new JsonStringEnumConverter<AuthenticatorAttachment>(), options);
-                jsonTypeInfo = JsonMetadataServices.CreateValueInfo<AuthenticatorAttachment> (options, converter);
+                jsonTypeInfo = JsonMetadataServices.CreateValueInfo<AuthenticatorAttachment>(options, converter);
             }
 
             jsonTypeInfo.OriginatingResolver = this;
@@ -811,7 +811,7 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<AuthenticatorTransport>(options, out JsonTypeInfo<AuthenticatorTransport> jsonTypeInfo))
             {
                 JsonConverter converter = ExpandConverter(typeof(AuthenticatorTransport), new JsonStringEnumConverter<AuthenticatorTransport>(), options);
-                jsonTypeInfo = JsonMetadataServices.CreateValueInfo<AuthenticatorTransport> (options, converter);
+                jsonTypeInfo = JsonMetadataServices.CreateValueInfo<AuthenticatorTransport>(options, converter);
             }
 
             jsonTypeInfo.OriginatingResolver = this;

@@ -2,6 +2,9 @@ using System.Text.Json.Serialization;
 
 namespace Fido2NetLib.Objects;
 
+/// <summary>
+/// The attestation statement formats of the WebAuthn registry.
+/// </summary>
 [JsonConverter(typeof(JsonStringEnumConverter<AttestationStatementFormatIdentifier>))]
 public enum AttestationStatementFormatIdentifier
 {

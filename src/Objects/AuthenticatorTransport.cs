@@ -2,6 +2,9 @@ using System.Text.Json.Serialization;
 
 namespace Fido2NetLib.Objects;
 
+/// <summary>
+/// How the client can reach an authenticator.
+/// </summary>
 [JsonConverter(typeof(JsonStringEnumConverter<AuthenticatorTransport>))]
 public enum AuthenticatorTransport
 {

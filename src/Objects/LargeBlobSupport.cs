@@ -2,6 +2,9 @@ using System.Text.Json.Serialization;
 
 namespace Fido2NetLib.Objects;
 
+/// <summary>
+/// Whether a registration requires or only prefers large-blob support.
+/// </summary>
 [JsonConverter(typeof(JsonStringEnumConverter<LargeBlobSupport>))]
 public enum LargeBlobSupport
 {

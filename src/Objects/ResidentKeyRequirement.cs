@@ -2,6 +2,9 @@ using System.Text.Json.Serialization;
 
 namespace Fido2NetLib.Objects;
 
+/// <summary>
+/// Whether a registration asks for a discoverable credential.
+/// </summary>
 [JsonConverter(typeof(JsonStringEnumConverter<ResidentKeyRequirement>))]
 public enum ResidentKeyRequirement
 {

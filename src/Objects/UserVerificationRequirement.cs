@@ -2,6 +2,9 @@ using System.Text.Json.Serialization;
 
 namespace Fido2NetLib.Objects;
 
+/// <summary>
+/// Whether a ceremony asks for user verification.
+/// </summary>
 [JsonConverter(typeof(JsonStringEnumConverter<UserVerificationRequirement>))]
 public enum UserVerificationRequirement
 {
