@@ -205,7 +205,7 @@ namespace Fido2NetLib.Serialization
                 IsPublic = true,
                 IsVirtual = false,
                 DeclaringType = typeof(AuthenticatorGetInfo),
-                Converter = null,
+                Converter = (JsonConverter<Guid>)ExpandConverter(typeof(Guid), new HexGuidConverter(), options),
                 Getter = static obj => ((AuthenticatorGetInfo)obj).AaGuid,
                 Setter = static (obj, value) => ((AuthenticatorGetInfo)obj).AaGuid = value!,
                 IgnoreCondition = null,

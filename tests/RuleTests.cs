@@ -36,6 +36,14 @@ public class RuleTests
         Assert.Throws<JsonException>(() => JsonSerializer.Deserialize(json, Default.PublicKeyCredentialDescriptor));
     }
 
+    [Theory]
+    [InlineData("\"0132d110bf4e4208a403ab4f5f12efe\"")]
+    [InlineData("1")]
+    public void GetInfoAaguidThatIsNotAGuidStringIsAJsonException(string aaguid)
+    {
+        Assert.Throws<JsonException>(() => JsonSerializer.Deserialize($$"""{"aaguid":{{aaguid}}}""", Default.AuthenticatorGetInfo));
+    }
+
     [Fact]
     public void WhenWritingNullMembersAreLeftOutWhenNullAndWrittenWhenSet()
     {

@@ -16,6 +16,7 @@ public sealed class AuthenticatorGetInfo
     public string[]? Extensions { get; set; }
 
     [JsonPropertyName("aaguid")]
+    [JsonConverter(typeof(HexGuidConverter))]
     public Guid AaGuid { get; set; }
 
     [JsonPropertyName("options")]
