@@ -8,7 +8,7 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
     /// <summary>
     /// Builds metadata for the six members of EcdaaTrustAnchor. The array order is the order in
     /// which the members are written. All six are marked required, so reading fails with a
-    /// JsonException when any of x, y, c, sx, sy or G1Curve is missing.
+    /// JsonException when any of X, Y, c, sx, sy or G1Curve is missing.
     /// </summary>
     private static JsonPropertyInfo[] EcdaaTrustAnchorPropInit(JsonSerializerOptions options) {
         var properties = new JsonPropertyInfo[6];
@@ -27,7 +27,7 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
             IsExtensionData = false,
             NumberHandling = null,
             PropertyName = "X",
-            JsonPropertyName = "x",
+            JsonPropertyName = "X",
             AttributeProviderFactory = static () => typeof(EcdaaTrustAnchor).GetProperty("X", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(byte[]), [], null)
         };
         properties[0] = JsonMetadataServices.CreatePropertyInfo(options, info);
@@ -49,7 +49,7 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
             IsExtensionData = false,
             NumberHandling = null,
             PropertyName = "Y",
-            JsonPropertyName = "y",
+            JsonPropertyName = "Y",
             AttributeProviderFactory = static () => typeof(EcdaaTrustAnchor).GetProperty("Y", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, typeof(byte[]), [], null)
         };
         properties[1] = JsonMetadataServices.CreatePropertyInfo(options, info);
@@ -116,8 +116,8 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
         properties[4].IsRequired = true;
         properties[4].IsGetNullable = false;
         properties[4].IsSetNullable = false;
-        // G1Curve has no converter and keeps its exact-case JSON name "G1Curve", unlike the
-        // lower-case names of the other five.
+        // G1Curve has no converter and keeps its exact-case JSON name "G1Curve", as X and Y keep
+        // theirs; c, sx and sy are lower-case.
         JsonPropertyInfoValues<string> curveInfo = new JsonPropertyInfoValues<string> {
             IsProperty = true,
             IsPublic = true,

@@ -132,7 +132,8 @@ public class JobTests
         Assert.Equal(0.002, statement.UserVerificationDetails[1][0].BaDesc!.SelfAttestedFAR);
         Assert.Equal(34ul, statement.UserVerificationDetails[1][1].PaDesc!.MinComplexity);
         Assert.Equal((ushort)255, statement.TcDisplayPNGCharacteristics![0].Plte![1].B);
-        Assert.Equal([5], statement.EcdaaTrustAnchors![0].SY);
+        Assert.Equal([1], statement.EcdaaTrustAnchors![0].X);
+        Assert.Equal([5], statement.EcdaaTrustAnchors[0].SY);
         Assert.Equal("2", statement.SupportedExtensions![1].Data);
         Assert.Equal(Algorithm.EdDSA, statement.AuthenticatorGetInfo!.Algorithms![1].Alg);
         Assert.True(statement.AuthenticatorGetInfo.Options!["uv"]);

@@ -21,7 +21,7 @@ public class RuleTests
     [Theory]
     [InlineData(typeof(BiometricStatusReport), """{"modality":2}""")]
     [InlineData(typeof(PatternAccuracyDescriptor), """{"maxRetries":5}""")]
-    [InlineData(typeof(EcdaaTrustAnchor), """{"x":"AQ","y":"Ag","c":"Aw","sx":"BA","G1Curve":"BN_P256"}""")]
+    [InlineData(typeof(EcdaaTrustAnchor), """{"X":"AQ","Y":"Ag","c":"Aw","sx":"BA","G1Curve":"BN_P256"}""")]
     public void MissingRequiredMemberIsAJsonException(Type type, string json)
     {
         Assert.Throws<JsonException>(() => JsonSerializer.Deserialize(json, Default.GetTypeInfo(type)));

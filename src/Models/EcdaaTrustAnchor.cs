@@ -7,11 +7,11 @@ namespace Fido2NetLib;
 /// </summary>
 public sealed class EcdaaTrustAnchor
 {
-    [JsonPropertyName("x")]
+    [JsonPropertyName("X")]
     [JsonConverter(typeof(Base64UrlConverter))]
     public required byte[] X { get; set; }
 
-    [JsonPropertyName("y")]
+    [JsonPropertyName("Y")]
     [JsonConverter(typeof(Base64UrlConverter))]
     public required byte[] Y { get; set; }
 
