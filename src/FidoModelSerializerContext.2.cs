@@ -421,11 +421,11 @@ namespace Fido2NetLib.Serialization
                         // The args slots follow the order declared by
                         // BiometricStatusReportCtorParamInit: slot 0 is CertLevel and slot 1 is
                         // Modality. Reordering either side without the other assigns values to the
-                        // wrong property. The casts unbox, so each slot must hold exactly a boxed
-                        // ushort or ulong; any other boxed numeric type throws
+                        // wrong property. Slot 0 must hold exactly a boxed ushort and slot 1 a
+                        // string; any other type throws
                         // InvalidCastException.
                         CertLevel = (ushort)args[0],
-                        Modality = (ulong)args[1],
+                        Modality = (string)args[1],
                     },
                     PropertyMetadataInitializer = _ => BiometricStatusReportPropInit(options),
                     ConstructorParameterMetadataInitializer = BiometricStatusReportCtorParamInit,

@@ -53,7 +53,7 @@ namespace Fido2NetLib.Serialization
             // BiometricStatusReportCtorParamInit.
             properties[0].IsRequired = true;
 
-            JsonPropertyInfoValues<ulong> info1 = new JsonPropertyInfoValues<ulong>
+            JsonPropertyInfoValues<string> info1 = new JsonPropertyInfoValues<string>
             {
                 IsProperty = true,
                 IsPublic = true,
@@ -68,11 +68,13 @@ namespace Fido2NetLib.Serialization
                 NumberHandling = null,
                 PropertyName = "Modality",
                 JsonPropertyName = "modality",
-                AttributeProviderFactory = static () => typeof(BiometricStatusReport).GetProperty("Modality", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(ulong), Array.Empty<Type>(), null)
+                AttributeProviderFactory = static () => typeof(BiometricStatusReport).GetProperty("Modality", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, typeof(string), Array.Empty<Type>(), null)
             };
 
             properties[1] = JsonMetadataServices.CreatePropertyInfo(options, info1);
             properties[1].IsRequired = true;
+            properties[1].IsGetNullable = false;
+            properties[1].IsSetNullable = false;
 
             JsonPropertyInfoValues<string> info2 = new JsonPropertyInfoValues<string>
             {
@@ -197,10 +199,10 @@ namespace Fido2NetLib.Serialization
             writer.WriteStartObject();
 
             // Utf8JsonWriter has no ushort overload, so the value is widened to int. Every ushort
-            // (0 to 65535) fits, so CertLevel 3 is written as "certLevel":3. Modality is already
-            // ulong and needs no cast.
+            // (0 to 65535) fits, so CertLevel 3 is written as "certLevel":3. Modality is a string
+            // and needs no cast.
             writer.WriteNumber(PropName_certLevel, (int)value.CertLevel);
-            writer.WriteNumber(PropName_modality, value.Modality);
+            writer.WriteString(PropName_modality, value.Modality);
             // A null string is written as JSON null. The key is never omitted, so the output
             // always holds all seven keys in this fixed order.
             writer.WriteString(PropName_effectiveDate, value.EffectiveDate);
@@ -232,7 +234,7 @@ namespace Fido2NetLib.Serialization
             new JsonParameterInfoValues
             {
                 Name = "Modality",
-                ParameterType = typeof(ulong),
+                ParameterType = typeof(string),
                 Position = 1,
                 HasDefaultValue = false,
                 IsNullable = false,

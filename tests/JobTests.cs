@@ -151,7 +151,7 @@ public class JobTests
         Assert.Equal(2, payload.Entries!.Length);
         Assert.Equal("Example Authenticator", payload.Entries[0].MetadataStatement!.Description);
         Assert.Equal(AuthenticatorStatus.FIDO_CERTIFIED_L1, payload.Entries[0].StatusReports![0].Status);
-        Assert.Equal((1, 2ul), (payload.Entries[0].BiometricStatusReports![0].CertLevel, payload.Entries[0].BiometricStatusReports![0].Modality));
+        Assert.Equal((1, "fingerprint_internal"), (payload.Entries[0].BiometricStatusReports![0].CertLevel, payload.Entries[0].BiometricStatusReports![0].Modality));
         Assert.Equal("4e4e#4005", payload.Entries[1].Aaid);
         Assert.Equal(AuthenticatorStatus.REVOKED, payload.Entries[1].StatusReports![1].Status);
 
@@ -159,6 +159,7 @@ public class JobTests
         Assert.Equal(15, (int)written["no"]!);
         Assert.Equal("fido2", (string?)written["entries"]![0]!["metadataStatement"]!["protocolFamily"]);
         Assert.Equal(1, (int)written["entries"]![0]!["biometricStatusReports"]![0]!["certLevel"]!);
+        Assert.Equal("fingerprint_internal", (string?)written["entries"]![0]!["biometricStatusReports"]![0]!["modality"]);
         Assert.Equal("REVOKED", (string?)written["entries"]![1]!["statusReports"]![1]!["status"]);
         Assert.Null(written["entries"]![1]!["metadataStatement"]);
     }

@@ -19,7 +19,7 @@ public class RuleTests
     private static readonly FidoModelSerializerContext WithoutFastPath = new(new JsonSerializerOptions { Encoder = JavaScriptEncoder.Default });
 
     [Theory]
-    [InlineData(typeof(BiometricStatusReport), """{"modality":2}""")]
+    [InlineData(typeof(BiometricStatusReport), """{"modality":"fingerprint_internal"}""")]
     [InlineData(typeof(PatternAccuracyDescriptor), """{"maxRetries":5}""")]
     [InlineData(typeof(EcdaaTrustAnchor), """{"X":"AQ","Y":"Ag","c":"Aw","sx":"BA","G1Curve":"BN_P256"}""")]
     public void MissingRequiredMemberIsAJsonException(Type type, string json)

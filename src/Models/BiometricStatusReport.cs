@@ -11,7 +11,7 @@ public sealed class BiometricStatusReport
     public required ushort CertLevel { get; set; }
 
     [JsonPropertyName("modality")]
-    public required ulong Modality { get; set; }
+    public required string Modality { get; set; }
 
     [JsonPropertyName("effectiveDate")]
     public string? EffectiveDate { get; set; }
