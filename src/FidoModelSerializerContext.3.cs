@@ -19,8 +19,8 @@ namespace Fido2NetLib.Serialization
     public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTypeInfoResolver
     {
         /// <summary>
-        /// This builds the property metadata for BiometricStatusReport: two required numeric
-        /// members followed by five optional strings. The array order is the order used when
+        /// This builds the property metadata for BiometricStatusReport: a required number and a
+        /// required string followed by five optional strings. The array order is the order used when
         /// writing through the metadata path.
         /// </summary>
         private static JsonPropertyInfo[]? BiometricStatusReportPropInit(JsonSerializerOptions options)
