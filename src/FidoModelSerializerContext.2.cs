@@ -422,8 +422,7 @@ namespace Fido2NetLib.Serialization
                         // BiometricStatusReportCtorParamInit: slot 0 is CertLevel and slot 1 is
                         // Modality. Reordering either side without the other assigns values to the
                         // wrong property. Slot 0 must hold exactly a boxed ushort and slot 1 a
-                        // string; any other type throws
-                        // InvalidCastException.
+                        // string; any other type throws InvalidCastException.
                         CertLevel = (ushort)args[0],
                         Modality = (string)args[1],
                     },

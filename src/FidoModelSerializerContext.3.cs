@@ -20,8 +20,8 @@ namespace Fido2NetLib.Serialization
     {
         /// <summary>
         /// This builds the property metadata for BiometricStatusReport: a required number and a
-        /// required string followed by five optional strings. The array order is the order used when
-        /// writing through the metadata path.
+        /// required string followed by five optional strings. The array order is the order used
+        /// when writing through the metadata path.
         /// </summary>
         private static JsonPropertyInfo[]? BiometricStatusReportPropInit(JsonSerializerOptions options)
         {
