@@ -166,11 +166,11 @@ namespace Fido2NetLib.Serialization
                 // Reads the property once so the null check and the written value see the same
                 // value. Skipping the name as well keeps the output free of a dangling property
                 // name.
-                var propValue = value.AuthenticatorAttachment;
-                if (propValue != null)
+                var __value_AuthenticatorAttachment = value.AuthenticatorAttachment;
+                if (__value_AuthenticatorAttachment != null)
                 {
                     writer.WritePropertyName(PropName_authenticatorAttachment);
-                    JsonSerializer.Serialize(writer, propValue, NullableAuthenticatorAttachment);
+                    JsonSerializer.Serialize(writer, __value_AuthenticatorAttachment, NullableAuthenticatorAttachment);
                 }
             }
 
@@ -206,8 +206,7 @@ namespace Fido2NetLib.Serialization
                 global::System.Text.Json.Serialization.JsonConverter converter = ExpandConverter(typeof(AuthenticatorStatus), new global::System.Text.Json.Serialization.JsonStringEnumConverter<AuthenticatorStatus>(), options, true);
                 // Value info, not object info: the enum has no property metadata and is handled
                 // entirely by the converter.
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<AuthenticatorStatus> info = JsonMetadataServices.CreateValueInfo<AuthenticatorStatus>(options, converter);
-                jsonTypeInfo = info;
+                jsonTypeInfo = JsonMetadataServices.CreateValueInfo<AuthenticatorStatus>(options, converter);
             }
             jsonTypeInfo.OriginatingResolver = this;
             return jsonTypeInfo;
@@ -392,11 +391,11 @@ namespace Fido2NetLib.Serialization
 
             // Utf8JsonWriter has no ushort overload. Widening to int is lossless because every
             // ushort fits; for example, 65535 is written as 65535.
-            writer.WriteNumber(PropName_maxTemplates, (int)(value.MaxTemplates));
+            writer.WriteNumber(PropName_maxTemplates, value.MaxTemplates);
 
-            writer.WriteNumber(PropName_maxRetries, (int)(value.MaxRetries));
+            writer.WriteNumber(PropName_maxRetries, value.MaxRetries);
 
-            writer.WriteNumber(PropName_blockSlowdown, (int)(value.BlockSlowdown));
+            writer.WriteNumber(PropName_blockSlowdown, value.BlockSlowdown);
 
             writer.WriteEndObject();
         }

@@ -199,9 +199,8 @@ namespace Fido2NetLib.Serialization
             writer.WriteStartObject();
 
             // Utf8JsonWriter has no ushort overload, so the value is widened to int. Every ushort
-            // (0 to 65535) fits, so CertLevel 3 is written as "certLevel":3. Modality is a string
-            // and needs no cast.
-            writer.WriteNumber(PropName_certLevel, (int)value.CertLevel);
+            // (0 to 65535) fits, so CertLevel 3 is written as "certLevel":3.
+            writer.WriteNumber(PropName_certLevel, value.CertLevel);
             writer.WriteString(PropName_modality, value.Modality);
             // A null string is written as JSON null. The key is never omitted, so the output
             // always holds all seven keys in this fixed order.
@@ -422,10 +421,10 @@ namespace Fido2NetLib.Serialization
 
             // All four members are ushort, and each is widened to int for the writer. The widening
             // does not change the value.
-            writer.WriteNumber(PropName_base, (int)value.Base);
-            writer.WriteNumber(PropName_minLength, (int)value.MinLength);
-            writer.WriteNumber(PropName_maxRetries, (int)value.MaxRetries);
-            writer.WriteNumber(PropName_blockSlowdown, (int)value.BlockSlowdown);
+            writer.WriteNumber(PropName_base, value.Base);
+            writer.WriteNumber(PropName_minLength, value.MinLength);
+            writer.WriteNumber(PropName_maxRetries, value.MaxRetries);
+            writer.WriteNumber(PropName_blockSlowdown, value.BlockSlowdown);
 
             writer.WriteEndObject();
         }

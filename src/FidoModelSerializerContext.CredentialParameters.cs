@@ -198,8 +198,7 @@ namespace Fido2NetLib.Serialization
             // annotations, writing a descriptor whose Id is null throws instead of emitting "id":
             // null.
             properties[1].IsGetNullable = false;
-            // An absent or null transports list is passed to the constructor as null. The cast on
-            // args[2] accepts that because the parameter is nullable.
+            // An absent or null transports list is passed to the constructor as null.
             JsonPropertyInfoValues<AuthenticatorTransport[]?> info2 = new JsonPropertyInfoValues<AuthenticatorTransport[]?>
             {
                 IsProperty = true,

@@ -197,11 +197,11 @@ namespace Fido2NetLib.Serialization
             writer.WriteNumber(PropName_height, value.Height);
             // Utf8JsonWriter has no byte overload, so the byte is widened to int. A value of 255
             // is still written as 255.
-            writer.WriteNumber(PropName_bitDepth, (int)value.BitDepth);
-            writer.WriteNumber(PropName_colorType, (int)value.ColorType);
-            writer.WriteNumber(PropName_compression, (int)value.Compression);
-            writer.WriteNumber(PropName_filter, (int)value.Filter);
-            writer.WriteNumber(PropName_interlace, (int)value.Interlace);
+            writer.WriteNumber(PropName_bitDepth, value.BitDepth);
+            writer.WriteNumber(PropName_colorType, value.ColorType);
+            writer.WriteNumber(PropName_compression, value.Compression);
+            writer.WriteNumber(PropName_filter, value.Filter);
+            writer.WriteNumber(PropName_interlace, value.Interlace);
             // This goes through the array handler rather than WriteNumber. When Plte is null, the
             // array handler writes "plte": null instead of leaving the member out.
             writer.WritePropertyName(PropName_plte);

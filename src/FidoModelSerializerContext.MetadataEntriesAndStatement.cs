@@ -253,13 +253,13 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<MetadataBLOBPayloadEntry[]>(options, out JsonTypeInfo<MetadataBLOBPayloadEntry[]> jsonTypeInfo))
             {
                 // Arrays are written element by element through the handler below.
-                var detailsProvider = new JsonCollectionInfoValues<MetadataBLOBPayloadEntry[]>
+                var info = new JsonCollectionInfoValues<MetadataBLOBPayloadEntry[]>
                 {
                     ObjectCreator = null,
                     SerializeHandler = MetadataBLOBPayloadEntryArraySerializeHandler
                 };
 
-                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, detailsProvider);
+                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, info);
                 // Null means no number handling is set on this type itself, so the setting from
                 // the options applies.
                 jsonTypeInfo.NumberHandling = null;
@@ -302,7 +302,7 @@ namespace Fido2NetLib.Serialization
         {
             if (!TryGetTypeInfoForRuntimeCustomConverter<MetadataStatement>(options, out JsonTypeInfo<MetadataStatement> jsonTypeInfo))
             {
-                var detailsProvider = new JsonObjectInfoValues<MetadataStatement>
+                var objectInfo = new JsonObjectInfoValues<MetadataStatement>
                 {
                     ObjectCreator = static () => new MetadataStatement(),
                     ObjectWithParameterizedConstructorCreator = null,
@@ -312,7 +312,7 @@ namespace Fido2NetLib.Serialization
                     SerializeHandler = MetadataStatementSerializeHandler
                 };
 
-                jsonTypeInfo = JsonMetadataServices.CreateObjectInfo(options, detailsProvider);
+                jsonTypeInfo = JsonMetadataServices.CreateObjectInfo(options, objectInfo);
                 // Null means no number handling is set on this type itself, so the setting from
                 // the options applies.
                 jsonTypeInfo.NumberHandling = null;

@@ -136,7 +136,7 @@ namespace Fido2NetLib.Serialization
                 var objectInfo = new JsonObjectInfoValues<PubKeyCredParam>
                 {
                     ObjectCreator = null,
-                    ObjectWithParameterizedConstructorCreator = static args => new PubKeyCredParam((Fido2NetLib.Objects.COSE.Algorithm)args[0]!, (Fido2NetLib.Objects.PublicKeyCredentialType)args[1]!),
+                    ObjectWithParameterizedConstructorCreator = static args => new PubKeyCredParam((Fido2NetLib.Objects.COSE.Algorithm)args[0], (Fido2NetLib.Objects.PublicKeyCredentialType)args[1]),
                     PropertyMetadataInitializer = _ => PubKeyCredParamPropInit(options),
                     ConstructorParameterMetadataInitializer = PubKeyCredParamCtorParamInit,
                     ConstructorAttributeProviderFactory = static () => typeof(PubKeyCredParam).GetConstructor(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new Type[] { typeof(Fido2NetLib.Objects.COSE.Algorithm), typeof(Fido2NetLib.Objects.PublicKeyCredentialType) }, null),
@@ -300,7 +300,7 @@ namespace Fido2NetLib.Serialization
                 var objectInfo = new JsonObjectInfoValues<PublicKeyCredentialRpEntity>
                 {
                     ObjectCreator = null,
-                    ObjectWithParameterizedConstructorCreator = static args => new PublicKeyCredentialRpEntity((string)args[0]!, (string)args[1]!, (string?)args[2]),
+                    ObjectWithParameterizedConstructorCreator = static args => new PublicKeyCredentialRpEntity((string)args[0], (string)args[1], (string?)args[2]),
                     PropertyMetadataInitializer = _ => PublicKeyCredentialRpEntityPropInit(options),
                     ConstructorParameterMetadataInitializer = PublicKeyCredentialRpEntityCtorParamInit,
                     ConstructorAttributeProviderFactory = static () => typeof(PublicKeyCredentialRpEntity).GetConstructor(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new Type[] { typeof(string), typeof(string), typeof(string) }, null),
@@ -405,10 +405,10 @@ namespace Fido2NetLib.Serialization
             {
                 // This mirrors WhenWritingNull on Icon. Omit the property entirely rather than
                 // writing "icon": null.
-                var __value = value.Icon;
-                if (__value != null)
+                var __value_Icon = value.Icon;
+                if (__value_Icon != null)
                 {
-                    writer.WriteString(PropName_icon, __value);
+                    writer.WriteString(PropName_icon, __value_Icon);
                 }
             }
 
@@ -460,7 +460,7 @@ namespace Fido2NetLib.Serialization
                 var objectInfo = new JsonObjectInfoValues<RgbPaletteEntry>
                 {
                     ObjectCreator = null,
-                    ObjectWithParameterizedConstructorCreator = static args => new RgbPaletteEntry((ushort)args[0]!, (ushort)args[1]!, (ushort)args[2]!),
+                    ObjectWithParameterizedConstructorCreator = static args => new RgbPaletteEntry((ushort)args[0], (ushort)args[1], (ushort)args[2]),
                     PropertyMetadataInitializer = _ => RgbPaletteEntryPropInit(options),
                     ConstructorParameterMetadataInitializer = RgbPaletteEntryCtorParamInit,
                     ConstructorAttributeProviderFactory = static () => typeof(RgbPaletteEntry).GetConstructor(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new Type[] { typeof(ushort), typeof(ushort), typeof(ushort) }, null),
