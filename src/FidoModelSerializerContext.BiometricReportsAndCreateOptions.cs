@@ -254,13 +254,13 @@ namespace Fido2NetLib.Serialization
             if (!TryGetTypeInfoForRuntimeCustomConverter<BiometricStatusReport[]>(options, out JsonTypeInfo<BiometricStatusReport[]> jsonTypeInfo))
             {
                 // Arrays have no parameterless constructor, so no creator is supplied.
-                JsonCollectionInfoValues<BiometricStatusReport[]> objectInfo = new JsonCollectionInfoValues<BiometricStatusReport[]>
+                JsonCollectionInfoValues<BiometricStatusReport[]> info = new JsonCollectionInfoValues<BiometricStatusReport[]>
                 {
                     ObjectCreator = null,
                     SerializeHandler = BiometricStatusReportArraySerializeHandler
                 };
 
-                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, objectInfo);
+                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, info);
                 jsonTypeInfo.NumberHandling = default;
             }
             // This is set in both branches, so a converter-supplied type info is still attributed

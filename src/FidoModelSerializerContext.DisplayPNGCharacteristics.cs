@@ -316,13 +316,13 @@ namespace Fido2NetLib.Serialization
             {
                 // ObjectCreator is null because the array converter collects the elements and
                 // builds the array itself.
-                JsonCollectionInfoValues<DisplayPNGCharacteristicsDescriptor[]> objectInfo = new JsonCollectionInfoValues<DisplayPNGCharacteristicsDescriptor[]>
+                JsonCollectionInfoValues<DisplayPNGCharacteristicsDescriptor[]> info = new JsonCollectionInfoValues<DisplayPNGCharacteristicsDescriptor[]>
                 {
                     ObjectCreator = null,
                     SerializeHandler = DisplayPNGCharacteristicsDescriptorArraySerializeHandler,
                 };
 
-                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, objectInfo);
+                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, info);
                 // Default leaves number handling unset at the type level, so any options-level
                 // setting applies.
                 jsonTypeInfo.NumberHandling = default;

@@ -252,7 +252,7 @@ namespace Fido2NetLib.Serialization
         {
             if (!TryGetTypeInfoForRuntimeCustomConverter<PubKeyCredParam[]>(options, out JsonTypeInfo<PubKeyCredParam[]> jsonTypeInfo))
             {
-                var collectionInfo = new JsonCollectionInfoValues<PubKeyCredParam[]>
+                var info = new JsonCollectionInfoValues<PubKeyCredParam[]>
                 {
                     ObjectCreator = null,
                     SerializeHandler = PubKeyCredParamArraySerializeHandler,
@@ -260,7 +260,7 @@ namespace Fido2NetLib.Serialization
 
                 // Arrays need no object creator. Reading builds the array from the element
                 // metadata, and writing goes through the handler below.
-                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<PubKeyCredParam>(options, collectionInfo);
+                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<PubKeyCredParam>(options, info);
                 jsonTypeInfo.NumberHandling = null;
             }
 

@@ -90,13 +90,13 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
         {
             // SerializeHandler writes the array directly without going through element converters.
             // Reading still relies on the collection converter that CreateArrayInfo sets up.
-            JsonCollectionInfoValues<string[]> objectInfo = new JsonCollectionInfoValues<string[]>()
+            JsonCollectionInfoValues<string[]> info = new JsonCollectionInfoValues<string[]>()
             {
                 ObjectCreator = null,
                 SerializeHandler = StringArraySerializeHandler
             };
 
-            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<string>(options, objectInfo);
+            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<string>(options, info);
             // Null means this type sets no number handling of its own, so the options'
             // NumberHandling setting applies.
             jsonTypeInfo.NumberHandling = null;
@@ -176,13 +176,13 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
         {
             // No creator is given, as for string[]. Writing is done by UInt64ArraySerializeHandler
             // when the handler path applies.
-            JsonCollectionInfoValues<ulong[]> objectInfo = new JsonCollectionInfoValues<ulong[]>()
+            JsonCollectionInfoValues<ulong[]> info = new JsonCollectionInfoValues<ulong[]>()
             {
                 ObjectCreator = null,
                 SerializeHandler = UInt64ArraySerializeHandler
             };
 
-            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<ulong>(options, objectInfo);
+            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<ulong>(options, info);
             jsonTypeInfo.NumberHandling = null;
         }
         jsonTypeInfo.OriginatingResolver = this;
@@ -219,13 +219,13 @@ public partial class FidoModelSerializerContext : JsonSerializerContext, IJsonTy
         {
             // The element type here is ulong[], so each element is itself an array written by the
             // inner handler.
-            JsonCollectionInfoValues<ulong[][]> objectInfo = new JsonCollectionInfoValues<ulong[][]>()
+            JsonCollectionInfoValues<ulong[][]> info = new JsonCollectionInfoValues<ulong[][]>()
             {
                 ObjectCreator = null,
                 SerializeHandler = UInt64ArrayArraySerializeHandler
             };
 
-            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<ulong[]>(options, objectInfo);
+            jsonTypeInfo = JsonMetadataServices.CreateArrayInfo<ulong[]>(options, info);
             jsonTypeInfo.NumberHandling = null;
         }
         jsonTypeInfo.OriginatingResolver = this;

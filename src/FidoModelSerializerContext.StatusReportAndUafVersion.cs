@@ -365,14 +365,14 @@ namespace Fido2NetLib.Serialization
             // precedence, and in that case the metadata below is not built.
             if (!TryGetTypeInfoForRuntimeCustomConverter<StatusReport[]>(options, out JsonTypeInfo<StatusReport[]> jsonTypeInfo))
             {
-                var objectInfo = new JsonCollectionInfoValues<StatusReport[]>
+                var info = new JsonCollectionInfoValues<StatusReport[]>
                 {
                     ObjectCreator = null,
                     SerializeHandler = StatusReportArraySerializeHandler
                 };
 
                 // Only a SerializeHandler is supplied for the array; ObjectCreator stays null.
-                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, objectInfo);
+                jsonTypeInfo = JsonMetadataServices.CreateArrayInfo(options, info);
                 // Null NumberHandling defers to the setting on the options.
                 jsonTypeInfo.NumberHandling = null;
             }
